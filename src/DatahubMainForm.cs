@@ -1,4 +1,3 @@
-using SelleTra.Rpt;
 using SelleTra.DAL;
 using System;
 using System.Collections.Generic;
@@ -99,6 +98,14 @@ namespace SelleTra
         public static List<IndustryCodesDto> IndustryCodesList = null;
         public static DatahubSummaryDto DatahubSummaryDto = null;
         public static DatahubSummaryDto DatahubSummaryDtoSum = null;
+
+        // The company-year that the search and the .sta file are about, the reports of the
+        // current search, and the codes and names that the lists and the company search hold.
+        private Company Company = new Company();
+        private List<Report> ReportList = new List<Report>();
+        private List<string> IndustriCodeList = new List<string>();
+        private List<string> PostalCodeList = new List<string>();
+        private List<string> CompanyNameList = new List<string>();
 
         private System.ComponentModel.IContainer components;
         private Button hentBranchePostnrButton;

@@ -3,7 +3,7 @@ using System;
 
 namespace SelleTra
 {
-    public class MainKeyFiguresCalculation
+    public partial class MainKeyFiguresCalculation
     {
         public DatahubSummaryDto CalcSummaryFigures(Report report, Company company)
         {

@@ -3,7 +3,7 @@ using System.Net.Http;
 
 namespace SelleTra
 {
-    public class MainKeyFiguresCalculation
+    public partial class MainKeyFiguresCalculation
     {
         /// <summary>
         /// Builds one export record from a report and its company; every figure is copied as is

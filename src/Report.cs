@@ -58,5 +58,19 @@ namespace SelleTra
         public long? AverageNumberOfEmployees { get; set; }
         public long? EmployeeBenefitsExpense { get; set; }
         public long? RawMaterialsAndConsumables { get; set; }
+        public long? FinancingIncome { get; set; }
+        public long? FairValueAdjustments { get; set; }
+        public long? Provisions { get; set; }
+        public long? IntangibleAssets { get; set; }
+        public long? Inventories { get; set; }
+
+        // Report
+        public System.DateTime PeriodEnd { get; set; }
+        public string XbrlPdfPath { get; set; }
+        public string TypeOfAuditorAssistance { get; set; }
+        public string AuditorName { get; set; }
+        public string AuditorCVR { get; set; }
+        public string AuditorDescription { get; set; }
+        public string Remark { get; set; }
     }
 }
