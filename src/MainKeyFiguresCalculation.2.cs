@@ -747,9 +747,9 @@ namespace SelleTra
                     // interestCoverageCount counts every report that has any one of the three
                     // inputs. Each input also keeps its own count, so the three totals can cover
                     // different sets of reports.
-                    if (report.FinancingIncome != null || report.FinancingCosts != null || report.ProfitLossFromOrdinaryOperatingActivities != null)
+                    if (report.OtherFinanceIncome != null || report.FinancingCosts != null || report.ProfitLossFromOrdinaryOperatingActivities != null)
                     {
-                        if (report.FinancingIncome != null)
+                        if (report.OtherFinanceIncome != null)
                         {
                             icFinanceIncome += report.OtherFinanceIncome;
                             if (icFinanceIncomeCount == 0) icFinanceIncome = report.OtherFinanceIncome;
