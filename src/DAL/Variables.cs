@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace SelleTra.DAL
 {
@@ -8,7 +9,7 @@ namespace SelleTra.DAL
     /// </summary>
     public class Variables
     {
-        public string OutputDirectory { get; set; } = AppDomain.CurrentDomain.BaseDirectory;
+        public string OutputDirectory { get; set; } = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
         public string UserName { get; set; } = "";
         public string Pn { get; set; } = "01";
 
