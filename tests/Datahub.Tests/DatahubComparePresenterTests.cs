@@ -47,8 +47,8 @@ namespace Datahub.Tests
                 new List<string> { "8000", "9000" }, false, false, true);
 
             Assert.Equal(new[] { "Gennemsnit 2025", "Gennemsnit 2024", "Gennemsnit 2023", "Gennemsnit 2022" }, CompaniesAndYears(records));
-            // Nordbyg ApS 24000 and Østjysk Byggeri A/S 57600 in 2024.
-            Assert.Equal(40800, records[1].Revenue);
+            // Nordbyg ApS 24000 and Østjysk Byggeri A/S 52800 in 2024.
+            Assert.Equal(38400, records[1].Revenue);
             Assert.Equal(new[] { 2025, 2024, 2023, 2022 }, _presenter.GetComparisonRecordsYears());
         }
     }
