@@ -73,14 +73,40 @@ namespace Datahub.Tests
         }
 
         [Fact]
-        public void RegionButtons_AddTheirRangeAndNothingOutsideIt()
+        public void IndustryList_PickedCodeOrNameAddsTheCodeAndRemoveButtons()
         {
             using (var form = Open())
             {
+                var list = Find<ListBox>(form, "BranchelistBox");
+                Pick(form, "IndustryNamecomboBox", "Computerprogrammering");
+                Pick(form, "IndustryCodescomboBox", "412000");
+                Assert.Equal(new object[] { "620100", "412000" }, list.Items.Cast<object>());
+
+                list.SelectedIndex = 0;
+                Click(form, "FjernBrancheNrbutton");
+                Assert.Equal(new object[] { "412000" }, list.Items.Cast<object>());
+
+                Click(form, "FjernAlleBrancheNrbutton");
+                Assert.Empty(list.Items);
+            }
+        }
+
+        [Fact]
+        public void PostalList_TownAndRegionButtonsAddTheirCodesOnlyAndRemoveButtons()
+        {
+            using (var form = Open())
+            {
+                var list = Find<ListBox>(form, "postNummerListBox");
+                Pick(form, "BynavncomboBox", "Nuuk");
                 Click(form, "FynButton");
+                list.SelectedIndex = 0;
+                Click(form, "fjernNummerButton");
                 Click(form, "nordjyllandButton");
 
-                Assert.Equal(new object[] { "5000", "5500", "5700", "9000", "9800", "9900" }, Find<ListBox>(form, "postNummerListBox").Items.Cast<object>());
+                Assert.Equal(new object[] { "5000", "5500", "5700", "9000", "9800", "9900" }, list.Items.Cast<object>());
+
+                Click(form, "fjernAlleButton");
+                Assert.Empty(list.Items);
             }
         }
 
