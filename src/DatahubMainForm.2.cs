@@ -9,8 +9,8 @@ namespace SelleTra
     /// <summary>
     /// Computes industry key figures for one year, or for the year range typed into the form when
     /// myYear is 0. It writes a CSV after each year it processes. Sums and the minimum and maximum
-    /// fields are created once before the year loop, so every year's output covers all reports from
-    /// the first year up to that year, not that year alone.
+    /// fields are created anew for each year, so every year's output covers that year's reports
+    /// alone.
     /// </summary>
     private void BeregnTal(int myYear)
     {
@@ -24,8 +24,8 @@ namespace SelleTra
       {
         if (fraAarTextBox.Text != "")
         {
-          // Convert.ToInt32 throws FormatException on text that is not an integer. Only the empty
-          // string is caught beforehand.
+          // The search handlers let only an empty box or a 4-character number through, so
+          // Convert.ToInt32 does not throw here.
           toYear = Convert.ToInt32(fraAarTextBox.Text);
         }
 
@@ -50,18 +50,17 @@ namespace SelleTra
         }
       }
 
-      // This object receives the final averages, and it also holds the running minimum and maximum
-      // per metric. A null minimum or maximum means no report has supplied that metric yet.
-      DatahubSummaryDto = new DatahubSummaryDto();
-      // This object holds running totals and per-metric report counts. Totals start as null and
-      // are seeded by the first non-null value, because adding a nullable to null yields null.
-      DatahubSummaryDtoSum = new DatahubSummaryDto();
-
       // The range is inclusive at both ends. If the start year is after the end year, the body
       // never runs and no CSV is written. When both boxes are empty, the loop runs once for year
       // 0. On exit toYear is one past the last year.
       for (; toYear <= fromYear; toYear++)
       {
+        // This object receives the final averages, and it also holds the running minimum and maximum
+        // per metric. A null minimum or maximum means no report has supplied that metric yet.
+        DatahubSummaryDto = new DatahubSummaryDto();
+        // This object holds running totals and per-metric report counts. Totals start as null and
+        // are seeded by the first non-null value, because adding a nullable to null yields null.
+        DatahubSummaryDtoSum = new DatahubSummaryDto();
         // This refills ReportList for the given year. The foreach below reads whatever list this
         // leaves in place.
         FillReportList(toYear);
@@ -129,7 +128,7 @@ namespace SelleTra
             }
 
             // SolidityRatio is the first metric that also tracks a minimum and maximum. These are
-            // kept across all reports and all years processed in this call.
+            // kept across all reports of the year being processed.
             if (DatahubSummaryDtoAverage[0].SolidityRatio != null)
             {
               if (DatahubSummaryDtoSum.SolidityRatio != null)
@@ -1614,7 +1613,7 @@ namespace SelleTra
           }
         }
 
-        // This condition is always true here, since the object is assigned before the loop.
+        // This condition is always true here, since the object is assigned at the top of the loop.
         if (DatahubSummaryDto != null)
         {
           // Inside the loop toYear is the year just processed, so it is never 0 when a start year

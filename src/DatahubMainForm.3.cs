@@ -33,8 +33,8 @@ namespace SelleTra
 
                 if (fraAarTextBox.Text != "") //First check if text is empty or not otherwise an error can occur
                 {
-                    // Convert.ToInt32 throws FormatException for text that is not a whole number,
-                    // so non-numeric input in the box stops the fill.
+                    // The search handlers let only a 4-character number through, so
+                    // Convert.ToInt32 does not throw here.
                     intVal = Convert.ToInt32(fraAarTextBox.Text);
                 }
 

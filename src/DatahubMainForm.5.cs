@@ -51,8 +51,8 @@ namespace SelleTra
             {
                 // The file name is appended without a separator, so OutputDirectory must end with
                 // one.
-                var fileStream = new System.IO.FileStream(Vars.OutputDirectory + @"pbk2007.xml", System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                xmlDocument.Load(fileStream);
+                using (var fileStream = new System.IO.FileStream(Vars.OutputDirectory + @"pbk2007.xml", System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                    xmlDocument.Load(fileStream);
                 if (xmlDocument.DocumentElement != null)
                     foreach (XmlNode node in xmlDocument.DocumentElement)
                     {

@@ -180,9 +180,10 @@ namespace SelleTra
             BenchmarkAarsController benchmarkAarsController = new BenchmarkAarsController(this);
             if (virksomhedTextBox.Text != "")
             {
-                // The result replaces CompanyNameList, and the combo box is refilled from it.
+                // The result replaces CompanyNameList, and the combo box is refilled from it. A
+                // failed search that the user does not go on with gives null, and so no names.
                 CompanyNameList.Clear();
-                CompanyNameList = benchmarkAarsController.GetCompanyNames(virksomhedTextBox.Text);
+                CompanyNameList = benchmarkAarsController.GetCompanyNames(virksomhedTextBox.Text) ?? new List<string>();
                 virksomhedComboBox.Items.Clear();
                 foreach (var company in CompanyNameList)
                 {
@@ -204,11 +205,10 @@ namespace SelleTra
             // WinForms resets it on the next message.
             Cursor.Current = Cursors.WaitCursor;
             LogClass.Logger("Hele landet valgt");
-            // Only lengths are checked: a CVR must be 8 characters and a year 4 characters, and an
-            // empty field is allowed. The Convert.ToInt32 calls below still throw if a 4-character
-            // year is not numeric.
-            if ((cvrTextBox.Text != "" && cvrTextBox.Text.Length != 8) || (fraAarTextBox.Text != "" && fraAarTextBox.Text.Length != 4)
-                || (tilAarTextBox.Text != "" && tilAarTextBox.Text.Length != 4))
+            // A CVR must be 8 characters and a year 4 characters that read as a number, so the
+            // Convert.ToInt32 calls below do not throw; an empty field is allowed.
+            if ((cvrTextBox.Text != "" && cvrTextBox.Text.Length != 8) || (fraAarTextBox.Text != "" && (fraAarTextBox.Text.Length != 4 || !int.TryParse(fraAarTextBox.Text, out _)))
+                || (tilAarTextBox.Text != "" && (tilAarTextBox.Text.Length != 4 || !int.TryParse(tilAarTextBox.Text, out _))))
             {
                 MessageBox.Show("CVR nummer eller årstal ugyldig.");
                 return;
@@ -342,8 +342,8 @@ namespace SelleTra
                 return;
             }
 
-            if ((cvrTextBox.Text != "" && cvrTextBox.Text.Length != 8) || (fraAarTextBox.Text != "" && fraAarTextBox.Text.Length != 4)
-                || (tilAarTextBox.Text != "" && tilAarTextBox.Text.Length != 4))
+            if ((cvrTextBox.Text != "" && cvrTextBox.Text.Length != 8) || (fraAarTextBox.Text != "" && (fraAarTextBox.Text.Length != 4 || !int.TryParse(fraAarTextBox.Text, out _)))
+                || (tilAarTextBox.Text != "" && (tilAarTextBox.Text.Length != 4 || !int.TryParse(tilAarTextBox.Text, out _))))
             {
                 MessageBox.Show("CVR nummer eller årstal ugyldig.");
                 return;
@@ -364,12 +364,11 @@ namespace SelleTra
             }
             Cursor.Current = Cursors.WaitCursor;
             _formWait.Visible = true;
-            // Both interval combo boxes must have a selected item, because SelectedItem.ToString()
-            // is called without a check.
-            string postnummerFra = FraPostnummerNrComboBox.SelectedItem.ToString();
-            string postnummerTil = TilPostnummerNrComboBox.SelectedItem.ToString();
+            // The boxes' text is read, so a postal code typed rather than picked is used as well.
+            string postnummerFra = FraPostnummerNrComboBox.Text;
+            string postnummerTil = TilPostnummerNrComboBox.Text;
 
-            // The postal span is passed as the selected text. The range bounds are whatever
+            // The postal span is passed as the boxes' text. The range bounds are whatever
             // GetByPostalCodeSpan makes of these two strings.
             BenchmarkAarsController.BenchmarkAarsDtoList = benchmarkAarsController.GetByPostalCodeSpan(IndustriCodeList, postnummerFra, postnummerTil);
             if (BenchmarkAarsController.BenchmarkAarsDtoList != null && BenchmarkAarsController.BenchmarkAarsDtoList.Count != 0)
@@ -469,8 +468,8 @@ namespace SelleTra
                 HeleLandetButton_Click(sender, e);
                 return;
             }
-            if ((cvrTextBox.Text != "" && cvrTextBox.Text.Length != 8) || (fraAarTextBox.Text != "" && fraAarTextBox.Text.Length != 4)
-                || (tilAarTextBox.Text != "" && tilAarTextBox.Text.Length != 4))
+            if ((cvrTextBox.Text != "" && cvrTextBox.Text.Length != 8) || (fraAarTextBox.Text != "" && (fraAarTextBox.Text.Length != 4 || !int.TryParse(fraAarTextBox.Text, out _)))
+                || (tilAarTextBox.Text != "" && (tilAarTextBox.Text.Length != 4 || !int.TryParse(tilAarTextBox.Text, out _))))
             {
                 MessageBox.Show("CVR nummer eller årstal ugyldig.");
                 return;
@@ -521,8 +520,8 @@ namespace SelleTra
                 return;
             }
 
-            if ((cvrTextBox.Text != "" && cvrTextBox.Text.Length != 8) || (fraAarTextBox.Text != "" && fraAarTextBox.Text.Length != 4)
-                || (tilAarTextBox.Text != "" && tilAarTextBox.Text.Length != 4))
+            if ((cvrTextBox.Text != "" && cvrTextBox.Text.Length != 8) || (fraAarTextBox.Text != "" && (fraAarTextBox.Text.Length != 4 || !int.TryParse(fraAarTextBox.Text, out _)))
+                || (tilAarTextBox.Text != "" && (tilAarTextBox.Text.Length != 4 || !int.TryParse(tilAarTextBox.Text, out _))))
             {
                 MessageBox.Show("CVR nummer eller årstal ugyldig.");
                 return;

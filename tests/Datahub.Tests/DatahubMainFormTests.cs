@@ -178,13 +178,14 @@ namespace Datahub.Tests
         }
 
         [Fact]
-        public void PostnummerInterval_CompaniesWithinTheChosenCodes()
+        public void PostnummerInterval_CompaniesWithinTheChosenOrTypedCodes()
         {
             using (var form = Open())
             {
                 Pick(form, "IndustryCodescomboBox", "412000");
                 Find<ComboBox>(form, "FraPostnummerNrComboBox").SelectedItem = "4000";
-                Find<ComboBox>(form, "TilPostnummerNrComboBox").SelectedItem = "5700";
+                // A bound typed that is not in the list.
+                Find<ComboBox>(form, "TilPostnummerNrComboBox").Text = "5750";
                 Years(form, "", "2025");
 
                 Click(form, "PostnummerInterval");
@@ -200,16 +201,17 @@ namespace Datahub.Tests
         }
 
         [Fact]
-        public void ForvalgtPostnummerInterval_PresetEastJutland()
+        public void ForvalgtPostnummerInterval_PresetEastJutlandEachYearOnItsOwn()
         {
             using (var form = Open())
             {
                 Pick(form, "IndustryCodescomboBox", "412000");
                 Pick(form, "IndustryCodescomboBox", "561010");
-                Years(form, "", "2025");
+                Years(form, "2024", "2025");
 
                 Click(form, "oestJyllButton");
 
+                Assert.Contains("#ANTFTG 2 virksomheder", Sta(form, 2024));
                 var sta = Sta(form, 2025);
                 Assert.Contains("#ANTFTG 2 virksomheder", sta);
                 Assert.Contains("#BKOD 412000 561010 ", sta);
