@@ -70,8 +70,7 @@ namespace SelleTra
 
         /// <summary>
         /// Returns null only when a timeout or failure is raised and the user declines to continue.
-        /// If the user answers Yes, the previous CompanyNameList is returned, since the request is
-        /// not retried.
+        /// If the user answers Yes, the request is sent again, and a new failure asks once more.
         /// </summary>
         public List<string> GetRecordsCompanies(string str)
         {
@@ -93,6 +92,7 @@ namespace SelleTra
                     });
                     return null;
                 }
+                return GetRecordsCompanies(str);
             }
 
             return CompanyNameList;
@@ -125,13 +125,12 @@ namespace SelleTra
         }
 
         /// <summary>
-        /// The first industry code goes in without having its spaces removed, while the later ones
-        /// are stripped. The industryCodes list must be non-empty or indexing [0] throws. The code
-        /// values are not URL-escaped.
+        /// Every industry code has its spaces removed. The industryCodes list must be non-empty or
+        /// indexing [0] throws. The code values are not URL-escaped.
         /// </summary>
         public List<BenchmarkAarsDto> GetByIndustryAndZipCodes(List<string> industryCodes, List<string> zipCodes)
         {
-            var request = "api/BenchmarkAars/GetByZipAndIndustryCode/?industryCodes=" + industryCodes[0];
+            var request = "api/BenchmarkAars/GetByZipAndIndustryCode/?industryCodes=" + industryCodes[0].Replace(" ", "");
             for (int i = 1; i < industryCodes.Count; i++)
             {
                 request += "&industryCodes=" + industryCodes[i].Replace(" ", "");
@@ -150,7 +149,7 @@ namespace SelleTra
         /// </summary>
         public List<BenchmarkAarsDto> GetByIndustryCodes(List<string> industryCodes)
         {
-            var request = "api/BenchmarkAars/GetByZipAndIndustryCode/?industryCodes=" + industryCodes[0];
+            var request = "api/BenchmarkAars/GetByZipAndIndustryCode/?industryCodes=" + industryCodes[0].Replace(" ", "");
             for (int i = 1; i < industryCodes.Count; i++)
             {
                 request += "&industryCodes=" + industryCodes[i].Replace(" ", "");
@@ -161,7 +160,7 @@ namespace SelleTra
 
         public List<BenchmarkAarsDto> GetByMunicipalityCode(List<string> industryCodes, List<string> municipalityCodes)
         {
-            var request = "api/BenchmarkAars/GetByZipAndIndustryCode/?industryCodes=" + industryCodes[0];
+            var request = "api/BenchmarkAars/GetByZipAndIndustryCode/?industryCodes=" + industryCodes[0].Replace(" ", "");
             for (int i = 1; i < industryCodes.Count; i++)
             {
                 request += "&industryCodes=" + industryCodes[i].Replace(" ", "");
@@ -181,7 +180,7 @@ namespace SelleTra
         public List<BenchmarkAarsDto> GetByPostalCodeSpan(List<string> industryCodes, string apostalCodeFrom,
             string apostalCodeTo)
         {
-            var request = "api/BenchmarkAars/GetByPostalCodeSpan/?industryCodes=" + industryCodes[0];
+            var request = "api/BenchmarkAars/GetByPostalCodeSpan/?industryCodes=" + industryCodes[0].Replace(" ", "");
             for (int i = 1; i < industryCodes.Count; i++)
             {
                 request += "&industryCodes=" + industryCodes[i].Replace(" ", "");
@@ -199,7 +198,7 @@ namespace SelleTra
         /// </summary>
         public List<BenchmarkAarsDto> GetByCvrAndYearFromAndYearTo(string cvrNr, string yearFrom, string yearTo)
         {
-            var request = "api/BenchmarkAars/GetByCVRAndYear/?CompanyIdentification=" + cvrNr;
+            var request = "api/BenchmarkAars/GetByCVRAndYear/?CompanyIdentification=" + Uri.EscapeDataString(cvrNr);
             request += "&year=" + yearFrom;
             request += "&year=" + yearTo;
 
@@ -208,7 +207,7 @@ namespace SelleTra
 
         public List<BenchmarkAarsDto> GetByCvrAndYear(string cvrNr, string year)
         {
-            var request = "api/BenchmarkAars/GetByCVRAndYear/?CompanyIdentification=" + cvrNr;
+            var request = "api/BenchmarkAars/GetByCVRAndYear/?CompanyIdentification=" + Uri.EscapeDataString(cvrNr);
             request += "&year=" + year;
 
             return GetRecords(request);
@@ -219,14 +218,14 @@ namespace SelleTra
         /// </summary>
         public List<BenchmarkAarsDto> GetByCvr(string cvrNr)
         {
-            var request = "api/BenchmarkAars/GetByCVRAndYear/?CompanyIdentification=" + cvrNr;
+            var request = "api/BenchmarkAars/GetByCVRAndYear/?CompanyIdentification=" + Uri.EscapeDataString(cvrNr);
 
             return GetRecords(request);
         }
 
         public List<BenchmarkAarsDto> GetByYearAndIndustryCode(string year, List<string> industryCodes)
         {
-            var request = "api/BenchmarkAars/GetByYearAndIndustryCode/?industryCodes=" + industryCodes[0];
+            var request = "api/BenchmarkAars/GetByYearAndIndustryCode/?industryCodes=" + industryCodes[0].Replace(" ", "");
             for (int i = 1; i < industryCodes.Count; i++)
             {
                 request += "&industryCodes=" + industryCodes[i].Replace(" ", "");
@@ -238,7 +237,7 @@ namespace SelleTra
 
         public List<BenchmarkAarsDto> GetByYearFromAndYearToAndIndustryCode(string yearFrom, string yearTo, List<string> industryCodes)
         {
-            var request = "api/BenchmarkAars/GetByYearFromAndYearToAndIndustryCode/?industryCodes=" + industryCodes[0];
+            var request = "api/BenchmarkAars/GetByYearFromAndYearToAndIndustryCode/?industryCodes=" + industryCodes[0].Replace(" ", "");
             for (int i = 1; i < industryCodes.Count; i++)
             {
                 request += "&industryCodes=" + industryCodes[i].Replace(" ", "");

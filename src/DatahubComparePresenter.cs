@@ -64,9 +64,9 @@ namespace SelleTra
 
         public List<DatahubSummaryDto> GetByZipAndIndustryCodeLatestFiveYears(List<string> industryCodes, List<string> zipCodes, bool revenue, bool activeCompany, bool average)
         {
-            // Index 0 is read unchecked, so industryCodes must hold at least one entry; only the
-            // later codes have their spaces removed.
-            string request = "api/DatahubDto/GetByZipAndIndustryCodeLatestFiveYeras/?industryCode=" + industryCodes[0];
+            // Index 0 is read unchecked, so industryCodes must hold at least one entry; every code
+            // has its spaces removed.
+            string request = "api/DatahubDto/GetByZipAndIndustryCodeLatestFiveYeras/?industryCode=" + industryCodes[0].Replace(" ", "");
 
             for (int i = 1; i < industryCodes.Count; i++)
             {
@@ -86,14 +86,14 @@ namespace SelleTra
 
         public List<DatahubSummaryDto> GetByTwoComp(string cvrNumber1, string cvrNumber2)
         {
-            string request = "api/DatahubDto/GetDatahubCompareByTwoCompanies/?compSearchWord1=" + cvrNumber1 + "&compSearchWord2=" + cvrNumber2;
+            string request = "api/DatahubDto/GetDatahubCompareByTwoCompanies/?compSearchWord1=" + Uri.EscapeDataString(cvrNumber1) + "&compSearchWord2=" + Uri.EscapeDataString(cvrNumber2);
 
             return GetRecords(request);
         }
 
         public List<DatahubSummaryDto> GetByZipAndIndustryCode(string cvrNumber, List<string> industryCodes, List<string> zipCodes, bool revenue, bool activeCompany, bool average)
         {
-            string request = "api/DatahubDto/GetDatahubCompareByZipAndIndustryCodes/?compSearchWord=" + cvrNumber + "&industryCode=" + industryCodes[0];
+            string request = "api/DatahubDto/GetDatahubCompareByZipAndIndustryCodes/?compSearchWord=" + Uri.EscapeDataString(cvrNumber) + "&industryCode=" + industryCodes[0].Replace(" ", "");
 
             for (int i = 1; i < industryCodes.Count; i++)
             {
@@ -113,8 +113,8 @@ namespace SelleTra
         public List<DatahubSummaryDto> GetByTwoCompAndZipAndIndustryCode(string cvrNumber1, string cvrNumber2, List<string> industryCodes,
             List<string> zipCodes, bool revenue, bool activeCompany, bool average)
         {
-            string request = "api/DatahubDto/GetDatahubCompareByTwoCompaniesAndZipAndIndustryCode/?compSearchWord1=" + cvrNumber1 +
-                             "&compSearchWord2=" + cvrNumber2 + "&industryCode=" + industryCodes[0];
+            string request = "api/DatahubDto/GetDatahubCompareByTwoCompaniesAndZipAndIndustryCode/?compSearchWord1=" + Uri.EscapeDataString(cvrNumber1) +
+                             "&compSearchWord2=" + Uri.EscapeDataString(cvrNumber2) + "&industryCode=" + industryCodes[0].Replace(" ", "");
 
             for (int i = 1; i < industryCodes.Count; i++)
             {
@@ -133,7 +133,7 @@ namespace SelleTra
 
         public List<DatahubSummaryDto> GetByIndustryCodes(string cvrNumber, List<string> industryCodes, bool revenue, bool activeCompany, bool average)
         {
-            string request = "api/DatahubDto/GetDatahubCompareByIndustryCode/?compSearchWord=" + cvrNumber;
+            string request = "api/DatahubDto/GetDatahubCompareByIndustryCode/?compSearchWord=" + Uri.EscapeDataString(cvrNumber);
 
             for (int i = 0; i < industryCodes.Count; i++)
             {
@@ -148,8 +148,8 @@ namespace SelleTra
         public List<DatahubSummaryDto> GetByTwoCompAndIndustryCode(string cvrNumber1, string cvrNumber2,
             List<string> industryCodes, bool revenue, bool activeCompany, bool average)
         {
-            string request = "api/DatahubDto/GetDatahubCompareByTwoCompaniesAndZipCode/?compSearchWord1=" + cvrNumber1
-                             + "&compSearchWord2=" + cvrNumber2 + "&industryCode=" + industryCodes[0];
+            string request = "api/DatahubDto/GetDatahubCompareByTwoCompaniesAndZipCode/?compSearchWord1=" + Uri.EscapeDataString(cvrNumber1)
+                             + "&compSearchWord2=" + Uri.EscapeDataString(cvrNumber2) + "&industryCode=" + industryCodes[0].Replace(" ", "");
 
             for (int i = 1; i < industryCodes.Count; i++)
             {
@@ -163,7 +163,7 @@ namespace SelleTra
 
         /// <summary>
         /// Returns the shared list grouped by company, each group newest year first, or null when
-        /// the user declines the longer retry.
+        /// the user declines the longer retry or the service refuses the search.
         /// </summary>
         public List<DatahubSummaryDto> GetRecords(string str)
         {
@@ -192,8 +192,8 @@ namespace SelleTra
                 }
             }
 
-            // A failed status code leaves the list from the previous search in place, so those
-            // records may be reordered and returned again.
+            // A failed status code empties the list to null, so no earlier search's records are
+            // returned.
             if (DatahubSummaryDtoList != null && DatahubSummaryDtoList.Count != 0)
             {
                 var companyList = DatahubSummaryDtoList.Select(x => x.CompanyName).Distinct().ToList();
@@ -239,6 +239,10 @@ namespace SelleTra
                     var data = await response.Content.ReadAsStringAsync();
                     DatahubSummaryDtoList = JsonConvert.DeserializeObject<List<DatahubSummaryDto>>(data);
                 }
+                else
+                {
+                    DatahubSummaryDtoList = null;
+                }
             }
         }
 
@@ -258,7 +262,7 @@ namespace SelleTra
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new
                     MediaTypeWithQualityHeaderValue("application/json"));
-                // Null becomes an empty search word; only this request escapes its argument.
+                // Null becomes an empty search word.
                 var response = await client.GetAsync("api/DatahubDto/GetTopSearchResults/?searchWord=" + Uri.EscapeDataString(searchString ?? ""))
                     .ConfigureAwait(false);
 

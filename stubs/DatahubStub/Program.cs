@@ -115,9 +115,9 @@ static long Number(JsonObject record, string field) => record[field]?.GetValue<l
 
 static long Year(JsonObject record) => DateTime.Parse(Text(record, "EndDate")).Year;
 
-// A parameter that is not sent leaves the field free; spaces inside a code do not count.
+// A parameter that is not sent leaves the field free.
 static bool Matches(StringValues wanted, JsonObject record, string field) =>
-    wanted.Count == 0 || wanted.Any(w => w!.Replace(" ", "") == Text(record, field).Replace(" ", "")
+    wanted.Count == 0 || wanted.Any(w => w == Text(record, field)
         || (long.TryParse(w, out var n) && record[field] is JsonValue v && v.TryGetValue<long>(out var m) && m == n));
 
 static bool Within(string? from, string? to, long value) =>

@@ -33,7 +33,8 @@ namespace Datahub.Tests
         [Fact]
         public void GetByIndustryAndZipCodes_NewestYearFirst()
         {
-            var records = _controller.GetByIndustryAndZipCodes(new List<string> { "412000", "620100" }, new List<string> { "9000" });
+            // A code as the register pads it.
+            var records = _controller.GetByIndustryAndZipCodes(new List<string> { "412000 ", "620100" }, new List<string> { "9000" });
 
             Assert.Equal(new[]
             {

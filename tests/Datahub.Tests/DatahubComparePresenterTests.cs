@@ -25,6 +25,9 @@ namespace Datahub.Tests
                 "Café Havnen ApS 2025", "Café Havnen ApS 2024", "Café Havnen ApS 2023", "Café Havnen ApS 2022",
                 "Nordsoft ApS 2025", "Nordsoft ApS 2024", "Nordsoft ApS 2023", "Nordsoft ApS 2022",
             }, CompaniesAndYears(records));
+
+            // A search that the service refuses returns none of these records.
+            Assert.Null(_presenter.GetRecords("api/DatahubDto/GetDatahubCompareByNoSuchSearch/"));
         }
 
         [Fact]
