@@ -673,17 +673,16 @@ namespace SelleTra
                         else if (report.UltimoEquity != null)
                             roeplPrimoEquity += report.UltimoEquity;
                         if (report.UltimoEquity != null)
-                            roeplUltimoEquity += report.UltimoEquity;
+                            roeplUltimoEquity = (roeplUltimoEquity ?? 0) + report.UltimoEquity;
                         roeplProfitLoss += report.ProfitLoss;
                         if (roeProfitLossCount == 0)
                         {
-                            // On the first report, the primo total is set only if both equity
-                            // figures are present or only ultimo is present. With primo alone it
-                            // stays at the value from the += above.
+                            // On the first report, the primo total is set from primo, or from
+                            // ultimo when primo is missing. The ultimo total starts at the first
+                            // report that has ultimo, as the line above adds to 0 instead of null.
                             if (report.PrimoEquity != null)
                             {
-                                if (report.UltimoEquity != null)
-                                    roeplPrimoEquity = report.PrimoEquity;
+                                roeplPrimoEquity = report.PrimoEquity;
                             }
                             else if (report.UltimoEquity != null)
                             {

@@ -25,9 +25,9 @@ namespace SelleTra
             result.EndDate = report.PeriodEnd;
             result.Pdf = report.XbrlPdfPath;
             result.Yield = report.Yield;
-            // When either addend is null, the nullable sum is null.
-            result.IncomeBeforeFairValueAdjustments = report.FairValueAdjustments +
-                                                      report.ProfitLossFromOrdinaryOperatingActivities;
+            // Operating profit less the fair-value adjustments; when either is null, so is the result.
+            result.IncomeBeforeFairValueAdjustments = report.ProfitLossFromOrdinaryOperatingActivities -
+                                                      report.FairValueAdjustments;
 
 
             result.Equity = report.UltimoEquity;

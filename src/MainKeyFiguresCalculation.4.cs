@@ -8,10 +8,9 @@ namespace SelleTra
         public List<DatahubSummaryDto> CalcSummaryFiguresSummed(List<Report> reportList)
         {
             var datahubSummarySummed = new DatahubSummaryDto();
-            // Throws ArgumentOutOfRangeException on an empty list, and NullReferenceException on a
-            // null list, before any summing. The end date of the whole summary is taken from the
-            // first report only.
-            datahubSummarySummed.EndDate = reportList[0].PeriodEnd;
+            // Throws NullReferenceException on a null list, before any summing. The end date of the
+            // whole summary is taken from the first report only; an empty list leaves it unset.
+            if (reportList.Count != 0) datahubSummarySummed.EndDate = reportList[0].PeriodEnd;
             long finCostsCounter = 0;
             long yieldCounter = 0;
             long equityCounter = 0;
@@ -321,11 +320,11 @@ namespace SelleTra
                 }else if(r.NoncurrentAssets != null && r.CurrentAssets != null)
                 {
                     datahubSummarySummed.Assets = datahubSummarySummed.Assets + (r.NoncurrentAssets + r.CurrentAssets);
-                    if (NoncurrentAssetsCounter == 0)
+                    if (AssetsCounter == 0)
                     {
                         datahubSummarySummed.Assets = r.NoncurrentAssets + r.CurrentAssets;
                     }
-                    NoncurrentAssetsCounter++;
+                    AssetsCounter++;
                 }
                 if (r.Revenue != null)
                 {
@@ -488,7 +487,7 @@ namespace SelleTra
                         ReturnOnEquityCounter++;
                     }
                 }
-                if (r.ProfitLossFromOrdinaryActivitiesBeforeTax != null)
+                if (r.ProfitLoss != null)
                 {
                     if (r.PrimoEquity != null && r.UltimoEquity != null)
                     {
@@ -515,23 +514,22 @@ namespace SelleTra
                         }
                         LiquidityRatio2Counter++;
                     }
-                    // Only reports with a non-zero liability average feed debt interest. This
-                    // covers reports with no liability data and reports whose figures average to
-                    // zero. The branch is also nested under the long-term investments check, so a
-                    // report needs that figure too.
-                    if(groupedSTL != 0)
+                }
+                // Only reports with a non-zero liability average feed debt interest. This
+                // covers reports with no liability data and reports whose figures average to
+                // zero.
+                if(groupedSTL != 0)
+                {
+                    if (r.FinancingCosts != null)
                     {
-                        if (r.FinancingCosts != null)
+                        DebtInterestGroupStillingNetDebtAvg = DebtInterestGroupStillingNetDebtAvg + groupedSTL;
+                        DebtInterestGroupFinansCost = DebtInterestGroupFinansCost + r.FinancingCosts;
+                        if (DebtInterestCounter == 0)
                         {
-                            DebtInterestGroupStillingNetDebtAvg = DebtInterestGroupStillingNetDebtAvg + groupedSTL;
-                            DebtInterestGroupFinansCost = DebtInterestGroupFinansCost + r.FinancingCosts;
-                            if (DebtInterestCounter == 0)
-                            {
-                                DebtInterestGroupStillingNetDebtAvg = groupedSTL;
-                                DebtInterestGroupFinansCost = r.FinancingCosts;
-                            }
-                            DebtInterestCounter++;
+                            DebtInterestGroupStillingNetDebtAvg = groupedSTL;
+                            DebtInterestGroupFinansCost = r.FinancingCosts;
                         }
+                        DebtInterestCounter++;
                     }
                 }
                 if (r.UltimoShorttermLiabilitiesOtherThanProvisions != null)
@@ -679,8 +677,28 @@ namespace SelleTra
             // Each ratio is the group sum of numerators over the group sum of denominators, not an
             // average of per-report ratios. Larger companies therefore weigh more. Example:
             // profits 10 and 90 on assets 100 and 900 give 100 / 1000 = 0.1. When no report fed a
-            // group, both sides are null and so is the ratio. A decimal denominator that sums to
-            // exactly zero throws DivideByZeroException.
+            // group, both sides are null and so is the ratio. A denominator that sums to exactly
+            // zero is turned into null first, so its ratio is null instead of throwing
+            // DivideByZeroException.
+            if (ReturnOnAssetsGroupAssets == 0) ReturnOnAssetsGroupAssets = null;
+            if (ReturnOnAssetsOperatingActGroupAssets == 0) ReturnOnAssetsOperatingActGroupAssets = null;
+            if (AssetTurnoverRatioGroupAssets == 0) AssetTurnoverRatioGroupAssets = null;
+            if (NetDebtGroupAssets == 0) NetDebtGroupAssets = null;
+            if (SolidityRatioGroupAssets == 0) SolidityRatioGroupAssets = null;
+            if (OperatingMarginGroupRevenue == 0) OperatingMarginGroupRevenue = null;
+            if (OperatingMarginOperatingActGroupRevenue == 0) OperatingMarginOperatingActGroupRevenue = null;
+            if (ReturnOnEquityGroupPrimoEqUltimoEq == 0) ReturnOnEquityGroupPrimoEqUltimoEq = null;
+            if (ReturnOnEquityProfitLossGroupPrimoEqUltimoEq == 0) ReturnOnEquityProfitLossGroupPrimoEqUltimoEq = null;
+            if (LiquidityRatio2GroupUltimoShortTermLiabsOT == 0) LiquidityRatio2GroupUltimoShortTermLiabsOT = null;
+            if (DebtInterestGroupStillingNetDebtAvg == 0) DebtInterestGroupStillingNetDebtAvg = null;
+            if (LiquidityRatio1GroupShortTermLibsOt == 0) LiquidityRatio1GroupShortTermLibsOt = null;
+            if (gearingGroupUltimoEquity == 0) gearingGroupUltimoEquity = null;
+            if (daysCreditDebtorsAvg == 0) daysCreditDebtorsAvg = null;
+            if (ebitdaMarginGroupRevenue == 0) ebitdaMarginGroupRevenue = null;
+            if (dividendYieldGroupContributedCapital == 0) dividendYieldGroupContributedCapital = null;
+            if (realDividendYieldGroupUltimoEquity == 0) realDividendYieldGroupUltimoEquity = null;
+            if (grossProfitMarginGroupRevenue == 0) grossProfitMarginGroupRevenue = null;
+            if (interestCoverageRatioGroupFinansCosts == 0) interestCoverageRatioGroupFinansCosts = null;
             datahubSummarySummed.ReturnOnAssets = (decimal?)ReturnOnAssetsGroupProfitLossFromOrdActBeforeTax / (decimal?)ReturnOnAssetsGroupAssets; ;
             datahubSummarySummed.ReturnOnOperatingActAssets = (decimal?)ReturnOnAssetsOperatingActGroupProfitLossFromOrdAct / (decimal?)ReturnOnAssetsOperatingActGroupAssets;
             datahubSummarySummed.AssetTurnoverRatio = (decimal?)AssetTurnoverRatioGroupRevenue / (decimal?)AssetTurnoverRatioGroupAssets;
@@ -707,7 +725,8 @@ namespace SelleTra
             // null.
             var daysCreditDebtorsAvgNumberOfDays = daysCreditDebtorsGroupRevenue / daysCreditDebtorsAvg;
             // Also integer division on long?. Example: 365 / 12 = 30. An average of 0 from the
-            // line above throws DivideByZeroException, and a null passes through as null.
+            // line above is turned into null first, and a null passes through as null.
+            if (daysCreditDebtorsAvgNumberOfDays == 0) daysCreditDebtorsAvgNumberOfDays = null;
             datahubSummarySummed.DaysCreditDebtors = 365 / daysCreditDebtorsAvgNumberOfDays;
             // Counts every report in the list, including reports that contributed to no figure at
             // all.
@@ -769,8 +788,7 @@ namespace SelleTra
             // Returned as a list holding either this single summary or nothing, so callers iterate
             // rather than read a single value.
             List<DatahubSummaryDto> summedList = new List<DatahubSummaryDto>();
-            // An empty input list has already thrown at the end-date read, so any list reaching
-            // this point holds at least one report.
+            // An empty input list gives an empty result.
             if (datahubSummarySummed.ReportsPrYear != 0)
             {
                 summedList.Add(datahubSummarySummed);

@@ -26,8 +26,8 @@ namespace SelleTra
             dto.EndDate = report.PeriodEnd;
             dto.Pdf = report.XbrlPdfPath;
             dto.Yield = report.Yield;
-            // The sum of fair-value adjustments and operating profit, e.g. 500 + 1200 = 1700.
-            dto.IncomeBeforeFairValueAdjustments = report.FairValueAdjustments + report.ProfitLossFromOrdinaryOperatingActivities;
+            // Operating profit less the fair-value adjustments, e.g. 1200 - 500 = 700.
+            dto.IncomeBeforeFairValueAdjustments = report.ProfitLossFromOrdinaryOperatingActivities - report.FairValueAdjustments;
             dto.Equity = report.UltimoEquity;
             dto.PrimoEquity = report.PrimoEquity;
             dto.Provisions = report.Provisions;

@@ -12,14 +12,14 @@ namespace Datahub.Tests
         }
 
         [Fact]
-        public void CalcFigures_SumsMissingAssetsAndAddsFairValueToOperatingProfit()
+        public void CalcFigures_SumsMissingAssetsAndTakesFairValueFromOperatingProfit()
         {
             var report = new Report { NoncurrentAssets = 3000, CurrentAssets = 2000, FairValueAdjustments = 500, ProfitLossFromOrdinaryOperatingActivities = 1200 };
 
             var dto = new MainKeyFiguresCalculation().CalcFigures(report, NewCompany());
 
             Assert.Equal(5000, dto.Assets);
-            Assert.Equal(1700, dto.IncomeBeforeFairValueAdjustments);
+            Assert.Equal(700, dto.IncomeBeforeFairValueAdjustments);
             Assert.Equal("Testfirma ApS", dto.CompanyName);
             Assert.Equal("471100", dto.IndustryCode);
         }
@@ -27,7 +27,8 @@ namespace Datahub.Tests
         [Fact]
         public void CalcSummaryFigures_ReturnOnEquityOverOpeningAndClosingEquity()
         {
-            var report = new Report { ProfitLossFromOrdinaryActivitiesBeforeTax = 50, PrimoEquity = 400, UltimoEquity = 600, Assets = 1000, Revenue = 500 };
+            var report = new Report { ProfitLossFromOrdinaryActivitiesBeforeTax = 50, PrimoEquity = 400, UltimoEquity = 600, Assets = 1000, Revenue = 500,
+                ProfitLossFromOrdinaryOperatingActivities = 80, FairValueAdjustments = 30 };
 
             var summary = new MainKeyFiguresCalculation().CalcSummaryFigures(report, NewCompany());
 
@@ -35,6 +36,7 @@ namespace Datahub.Tests
             Assert.Equal(0.05m, summary.ReturnOnAssets);
             Assert.Equal(0.6m, summary.SolidityRatio);
             Assert.Equal(0.1m, summary.OperatingMargin);
+            Assert.Equal(50, summary.IncomeBeforeFairValueAdjustments);
         }
 
         [Fact]
@@ -48,6 +50,21 @@ namespace Datahub.Tests
             Assert.Equal(5m, summary[0].InterestCoverageRatio);
             Assert.Equal(1, summary[0].InterestCoverageRatioAverageCount);
             Assert.Equal(1, summary[0].ReportsPrYear);
+        }
+
+        [Fact]
+        public void CalcSummaryFiguresAverage_ReturnOnEquityWhenTheFirstReportLacksClosingEquity()
+        {
+            var reports = new List<Report>
+            {
+                new Report { ProfitLoss = 50, PrimoEquity = 400 },
+                new Report { ProfitLoss = 100, PrimoEquity = 600, UltimoEquity = 1000 },
+            };
+
+            var summary = new MainKeyFiguresCalculation().CalcSummaryFiguresAverage(reports);
+
+            // 150 over the mean of opening 1000 and closing 1000.
+            Assert.Equal(0.15m, summary[0].ReturnOnEquityProfitLoss);
         }
 
         [Fact]
@@ -72,6 +89,37 @@ namespace Datahub.Tests
             Assert.Equal(0.1m, summary[0].ReturnOnAssets);
             Assert.Equal(2m, summary[0].AssetTurnoverRatio);
             Assert.Equal(2, summary[0].ReportsPrYear);
+        }
+
+        [Fact]
+        public void CalcSummaryFiguresSummed_EveryReportCountsWhereItHasTheFigures()
+        {
+            var reports = new List<Report>
+            {
+                // No assets total, no profit, no long-term investments.
+                new Report { NoncurrentAssets = 3000, CurrentAssets = 1000, ProfitLossFromOrdinaryActivitiesBeforeTax = 100, PrimoEquity = 400,
+                    UltimoEquity = 600, UltimoLongtermLiabilitiesOtherThanProvisions = 1000, FinancingCosts = 50 },
+                new Report { Assets = 6000, NoncurrentAssets = 2000, CurrentAssets = 4000, ProfitLossFromOrdinaryActivitiesBeforeTax = 200, ProfitLoss = 150,
+                    PrimoEquity = 500, UltimoEquity = 500, UltimoLongtermLiabilitiesOtherThanProvisions = 1000, FinancingCosts = 150, LongtermInvestmentsAndReceivables = 100 },
+            };
+
+            var summary = new MainKeyFiguresCalculation().CalcSummaryFiguresSummed(reports)[0];
+
+            Assert.Equal(10000, summary.Assets);
+            Assert.Equal(2, summary.AssetsCount);
+            Assert.Equal(2, summary.NoncurrentAssetsCount);
+            Assert.Equal(0.3m, summary.ReturnOnEquityProfitLoss);
+            Assert.Equal(0.1m, summary.DebtInterest);
+        }
+
+        [Fact]
+        public void CalcSummaryFiguresSummed_NothingToDivideBy()
+        {
+            var calculation = new MainKeyFiguresCalculation();
+
+            Assert.Empty(calculation.CalcSummaryFiguresSummed(new List<Report>()));
+            var summary = calculation.CalcSummaryFiguresSummed(new List<Report> { new Report { Revenue = 0, ProfitLossFromOrdinaryActivitiesBeforeTax = 100 } });
+            Assert.Null(summary[0].OperatingMargin);
         }
     }
 }
