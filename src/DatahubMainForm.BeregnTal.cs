@@ -14,10 +14,10 @@ namespace SelleTra
     /// </summary>
     private void BeregnTal(int myYear)
     {
-      // toYear holds the first year of the range and fromYear the last. The loop below counts
-      // toYear upward until it passes fromYear.
-      var toYear = myYear;
+      // fromYear holds the first year of the range and toYear the last. The loop below counts
+      // fromYear upward until it passes toYear.
       var fromYear = myYear;
+      var toYear = myYear;
       // A myYear of 0 means the caller gave no year, so the range comes from the two text boxes. A
       // non-zero myYear gives a range of exactly that one year.
       if (myYear == 0)
@@ -26,34 +26,34 @@ namespace SelleTra
         {
           // The search handlers let only an empty box or a 4-character number through, so
           // Convert.ToInt32 does not throw here.
-          toYear = Convert.ToInt32(fraAarTextBox.Text);
+          fromYear = Convert.ToInt32(fraAarTextBox.Text);
         }
 
         if (tilAarTextBox.Text != "")
         {
-          fromYear = Convert.ToInt32(tilAarTextBox.Text);
+          toYear = Convert.ToInt32(tilAarTextBox.Text);
         }
 
         // If only one box is filled in, that year is used as both the start and the end, so
         // exactly one year is processed. For example, an empty first box and 2015 in the second
         // gives 2015..2015.
-        if (toYear == 0 && fromYear != 0)
+        if (fromYear == 0 && toYear != 0)
         {
-          toYear = fromYear;
+          fromYear = toYear;
         }
 
         // This is the mirror case: only the first box is filled, so the range collapses to that
         // single year.
-        if (toYear != 0 && fromYear == 0)
+        if (fromYear != 0 && toYear == 0)
         {
-          fromYear = toYear;
+          toYear = fromYear;
         }
       }
 
       // The range is inclusive at both ends. If the start year is after the end year, the body
       // never runs and no CSV is written. When both boxes are empty, the loop runs once for year
-      // 0. On exit toYear is one past the last year.
-      for (; toYear <= fromYear; toYear++)
+      // 0. On exit fromYear is one past the last year.
+      for (; fromYear <= toYear; fromYear++)
       {
         // This object receives the final averages, and it also holds the running minimum and maximum
         // per metric. A null minimum or maximum means no report has supplied that metric yet.
@@ -63,7 +63,7 @@ namespace SelleTra
         DatahubSummaryDtoSum = new DatahubSummaryDto();
         // This refills ReportList for the given year. The foreach below reads whatever list this
         // leaves in place.
-        FillReportList(toYear);
+        FillReportList(fromYear);
         var mainKeyFiguresCalculation = new MainKeyFiguresCalculation();
         // This list is reused for every report. It always holds exactly one report when passed to
         // the calculation, so each call yields the figures of a single company rather than an
@@ -1616,16 +1616,16 @@ namespace SelleTra
         // This condition is always true here, since the object is assigned at the top of the loop.
         if (DatahubSummaryDto != null)
         {
-          // Inside the loop toYear is the year just processed, so it is never 0 when a start year
+          // Inside the loop fromYear is the year just processed, so it is never 0 when a start year
           // was given. The one exception is a run over year 0.
-          if (toYear != 0)
+          if (fromYear != 0)
           {
             // The year goes into Company.Year so the CSV written next is tagged with it.
-            Company.Year = toYear.ToString();
+            Company.Year = fromYear.ToString();
           }
 
-          // A true result ends the application immediately. Any later years in the range are then
-          // never processed.
+          // A true result asks the application to close. It closes once the click handler has
+          // returned, so the later years of a range are still processed and written.
           if (OutputStamdataCsv())
           {
             Application.Exit();
