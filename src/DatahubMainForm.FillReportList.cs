@@ -16,12 +16,12 @@ namespace SelleTra
             ReportList.Clear(); // This clears the contents of Report every time this function is called so data is not written multiple times to the datagridview.
             foreach (BenchmarkAarsDto benchmarkaarsdto in BenchmarkAarsController.BenchmarkAarsDtoList)
             {
-                bool tjekArray; //Starter med at være falsk da vi tjekker for om den er true og fylder den ind til sidst i koden.
+                bool yearMatches; //Starter med at være falsk da vi tjekker for om den er true og fylder den ind til sidst i koden.
                 // These defaults apply when a box is empty. For the range test to use them, both
                 // boxes must be filled, so the 3000 and 0 only keep unparsed values from matching.
-                int intVal = 3000;
-                int intVal2 = 0;
-                int intVal3 = 1;
+                int fromYear = 3000;
+                int toYear = 0;
+                int reportYear = 1;
                 var report = new Report();
 
                 // Company is shared state and is overwritten for every row, so after the loop it
@@ -29,23 +29,23 @@ namespace SelleTra
                 Company.Year = benchmarkaarsdto.EndDate.Year.ToString();
                 Company.CvrNumber = benchmarkaarsdto.CVRNumber;
 
-                tjekArray = false;
+                yearMatches = false;
 
                 if (fraAarTextBox.Text != "") //First check if text is empty or not otherwise an error can occur
                 {
                     // The search handlers let only a 4-character number through, so
                     // Convert.ToInt32 does not throw here.
-                    intVal = Convert.ToInt32(fraAarTextBox.Text);
+                    fromYear = Convert.ToInt32(fraAarTextBox.Text);
                 }
 
                 if (tilAarTextBox.Text != "") //First check if text is empty or not otherwise an error can occur
                 {
-                    intVal2 = Convert.ToInt32(tilAarTextBox.Text);
+                    toYear = Convert.ToInt32(tilAarTextBox.Text);
                 }
 
-                if ((Company.Year != ""))
+                if (Company.Year != "")
                 {
-                    intVal3 = (Convert.ToInt32(Company.Year));
+                    reportYear = Convert.ToInt32(Company.Year);
                 }
 
                 // A row matches when its year equals either box as text, or lies within from..to
@@ -53,24 +53,24 @@ namespace SelleTra
                 // and year 2019 gives 2018 <= 2019 <= 2020.
                 if (aktFraAar == 0) //Hvis der søges på en span ( Bemærk motoren kan selv finde frem til årene. )
                 {
-                    if (fraAarTextBox.Text == Company.Year || tilAarTextBox.Text == Company.Year || (fraAarTextBox.Text != "" && tilAarTextBox.Text != "" && intVal <= intVal3 && intVal2 >= intVal3) ||
+                    if (fraAarTextBox.Text == Company.Year || tilAarTextBox.Text == Company.Year || (fraAarTextBox.Text != "" && tilAarTextBox.Text != "" && fromYear <= reportYear && toYear >= reportYear) ||
                         (fraAarTextBox.Text == "" && tilAarTextBox.Text == ""))
                     {
-                        tjekArray = true;
+                        yearMatches = true;
                     }
                 }
                 else if (aktFraAar.ToString() == Company.Year) //Hvis der kun sættes et år ( Der søges på flere CVR numre, men kun i et år ).
                 {
-                    tjekArray = true;
+                    yearMatches = true;
                 }
 
-                if (tjekArray) //Den kontrollere om den er sand. Hvis den ikke er så kasserer vi resten af forløkken og går videre til næste element.
+                if (yearMatches) //Den kontrollere om den er sand. Hvis den ikke er så kasserer vi resten af forløkken og går videre til næste element.
                 {
                     // An empty CVR box matches every company. Otherwise the text must equal the
                     // CVR number exactly as ToString renders it.
                     if (cvrTextBox.Text == Company.CvrNumber.ToString() || cvrTextBox.Text == "") //Tjekker nu på CVR-nummeret, hvis der er søgt på det.
                     {
-                        Nullable<long> extraCost = null;
+                        long? grossProfit = null;
                         // Counts only rows that pass both the year filter and the CVR filter.
                         DatahubSummaryDtoSum.NumberOfCompagniesInScopeCount++;
 
@@ -109,54 +109,48 @@ namespace SelleTra
                         // the result is minus the sum of the costs present.
                         if (benchmarkaarsdto.Revenue != null)
                         {
-                            extraCost = benchmarkaarsdto.Revenue;
+                            grossProfit = benchmarkaarsdto.Revenue;
                         }
 
                         if (benchmarkaarsdto.OtherExternalExpenses != null)
                         {
-                            if (extraCost != null)
+                            if (grossProfit != null)
                             {
-                                long? value1 = extraCost;
-                                long? value2 = benchmarkaarsdto.OtherExternalExpenses == null ? (long?)null : -benchmarkaarsdto.OtherExternalExpenses.GetValueOrDefault();
                                 // By this point both operands are known to have values, so this
-                                // addition never yields null.
-                                extraCost = (value1.HasValue & value2.HasValue) ? (long?)(value1.GetValueOrDefault() + value2.GetValueOrDefault()) : (long?)null;
+                                // subtraction never yields null.
+                                grossProfit = grossProfit - benchmarkaarsdto.OtherExternalExpenses;
                             }
                             else
                             {
-                                extraCost = benchmarkaarsdto.OtherExternalExpenses == null ? (long?)null : -benchmarkaarsdto.OtherExternalExpenses.GetValueOrDefault();
+                                grossProfit = -benchmarkaarsdto.OtherExternalExpenses;
                             }
                         }
 
                         if (benchmarkaarsdto.RawMaterialsAndConsumablesUsed != null)
                         {
-                            if (extraCost != null)
+                            if (grossProfit != null)
                             {
-                                long? value1 = extraCost;
-                                long? value2 = benchmarkaarsdto.RawMaterialsAndConsumablesUsed == null ? (long?)null : -benchmarkaarsdto.RawMaterialsAndConsumablesUsed.GetValueOrDefault();
-                                extraCost = (value1.HasValue & value2.HasValue) ? (long?)(value1.GetValueOrDefault() + value2.GetValueOrDefault()) : (long?)null;
+                                grossProfit = grossProfit - benchmarkaarsdto.RawMaterialsAndConsumablesUsed;
                             }
                             else
                             {
-                                extraCost = benchmarkaarsdto.RawMaterialsAndConsumablesUsed == null ? (long?)null : -benchmarkaarsdto.RawMaterialsAndConsumablesUsed.GetValueOrDefault();
+                                grossProfit = -benchmarkaarsdto.RawMaterialsAndConsumablesUsed;
                             }
                         }
 
                         if (benchmarkaarsdto.EmployeeBenefitsExpense != null)
                         {
-                            if (extraCost != null)
+                            if (grossProfit != null)
                             {
-                                long? value1 = extraCost;
-                                long? value2 = benchmarkaarsdto.EmployeeBenefitsExpense == null ? (long?)null : -benchmarkaarsdto.EmployeeBenefitsExpense.GetValueOrDefault();
-                                extraCost = (value1.HasValue & value2.HasValue) ? (long?)(value1.GetValueOrDefault() + value2.GetValueOrDefault()) : (long?)null;
+                                grossProfit = grossProfit - benchmarkaarsdto.EmployeeBenefitsExpense;
                             }
                             else
                             {
-                                extraCost = benchmarkaarsdto.EmployeeBenefitsExpense == null ? (long?)null : -benchmarkaarsdto.EmployeeBenefitsExpense.GetValueOrDefault();
+                                grossProfit = -benchmarkaarsdto.EmployeeBenefitsExpense;
                             }
                         }
 
-                        report.GrossProfit = extraCost;
+                        report.GrossProfit = grossProfit;
 
                         report.LongtermDebtToBanks = benchmarkaarsdto.LongtermDebtToBanks;
                         report.LongtermDebtToOtherCreditInstitutions = benchmarkaarsdto.LongtermDebtToOtherCreditInstitutions;
