@@ -72,11 +72,11 @@ namespace SelleTra
         /// Returns null only when a timeout or failure is raised and the user declines to continue.
         /// If the user answers Yes, the request is sent again, and a new failure asks once more.
         /// </summary>
-        public List<string> GetRecordsCompanies(string str)
+        public List<string> GetRecordsCompanies(string request)
         {
             try
             {
-                SendRequestCompanies(str, 1).Wait();
+                SendRequestCompanies(request, 1).Wait();
             }
             catch (AggregateException e)
             {
@@ -92,7 +92,7 @@ namespace SelleTra
                     });
                     return null;
                 }
-                return GetRecordsCompanies(str);
+                return GetRecordsCompanies(request);
             }
 
             return CompanyNameList;
@@ -177,8 +177,8 @@ namespace SelleTra
         /// <summary>
         /// Both bounds are always appended, even when they are empty strings.
         /// </summary>
-        public List<BenchmarkAarsDto> GetByPostalCodeSpan(List<string> industryCodes, string apostalCodeFrom,
-            string apostalCodeTo)
+        public List<BenchmarkAarsDto> GetByPostalCodeSpan(List<string> industryCodes, string postalCodeFrom,
+            string postalCodeTo)
         {
             var request = "api/BenchmarkAars/GetByPostalCodeSpan/?industryCodes=" + industryCodes[0].Replace(" ", "");
             for (int i = 1; i < industryCodes.Count; i++)
@@ -186,8 +186,8 @@ namespace SelleTra
                 request += "&industryCodes=" + industryCodes[i].Replace(" ", "");
             }
 
-            request += "&postalCodeFrom=" + apostalCodeFrom;
-            request += "&postalCodeTo=" + apostalCodeTo;
+            request += "&postalCodeFrom=" + postalCodeFrom;
+            request += "&postalCodeTo=" + postalCodeTo;
 
             return GetRecords(request);
         }
@@ -253,11 +253,11 @@ namespace SelleTra
         /// records are sorted by the calendar year of EndDate, newest first; records sharing a year
         /// keep the server's order.
         /// </summary>
-        public List<BenchmarkAarsDto> GetRecords(string str)
+        public List<BenchmarkAarsDto> GetRecords(string request)
         {
             try
             {
-                SendRequest(str, 1).Wait();
+                SendRequest(request, 1).Wait();
 
             }
             catch (AggregateException e)

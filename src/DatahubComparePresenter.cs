@@ -35,8 +35,7 @@ namespace SelleTra
 
         private static async Task GetCodes()
         {
-            HttpClient client = new HttpClient();
-            using (client)
+            using (var client = new HttpClient())
             {
                 client.BaseAddress = new Uri("http://datahub.example/");
                 client.DefaultRequestHeaders.Accept.Clear();
@@ -58,8 +57,7 @@ namespace SelleTra
         {
             // One entry per distinct year of EndDate, in list order; throws if no summaries have
             // been loaded yet.
-            var yearList = DatahubSummaryDtoList.Select(x => x.EndDate.Year).Distinct().ToList();
-            return yearList;
+            return DatahubSummaryDtoList.Select(x => x.EndDate.Year).Distinct().ToList();
         }
 
         public List<DatahubSummaryDto> GetByZipAndIndustryCodeLatestFiveYears(List<string> industryCodes, List<string> zipCodes, bool revenue, bool activeCompany, bool average)
@@ -165,13 +163,13 @@ namespace SelleTra
         /// Returns the shared list grouped by company, each group newest year first, or null when
         /// the user declines the longer retry or the service refuses the search.
         /// </summary>
-        public List<DatahubSummaryDto> GetRecords(string str)
+        public List<DatahubSummaryDto> GetRecords(string request)
         {
             try
             {
                 // The first try allows 1 minute 10 seconds; a timeout or network failure surfaces
                 // here as an AggregateException.
-                SendRequest(str, 1).Wait();
+                SendRequest(request, 1).Wait();
             }
             catch (AggregateException ex)
             {
@@ -181,7 +179,7 @@ namespace SelleTra
                 {
                     // The retry allows 15 minutes 10 seconds; if it also fails, its exception
                     // leaves this method.
-                    SendRequest(str, 15).Wait();
+                    SendRequest(request, 15).Wait();
                 }
 
                 else
@@ -223,8 +221,7 @@ namespace SelleTra
 
         private static async Task SendRequest(string request, int minutes)
         {
-            HttpClient client = new HttpClient();
-            using (client)
+            using (var client = new HttpClient())
             {
                 client.BaseAddress = new Uri("http://datahub.example/");
                 client.DefaultRequestHeaders.Accept.Clear();
@@ -255,8 +252,7 @@ namespace SelleTra
 
         private async Task GetTopSearchResult(string searchString)
         {
-            HttpClient client = new HttpClient();
-            using (client)
+            using (var client = new HttpClient())
             {
                 client.BaseAddress = new Uri("http://datahub.example/");
                 client.DefaultRequestHeaders.Accept.Clear();
