@@ -70,30 +70,26 @@ namespace SelleTra
             long? debt = 0;
             long debtCount = 0L;
 
-            var PrimoLongtermLiabilitiesOtherThanProvisions = report.PrimoLongtermLiabilitiesOtherThanProvisions;
-            if (PrimoLongtermLiabilitiesOtherThanProvisions.HasValue)
+            if (report.PrimoLongtermLiabilitiesOtherThanProvisions.HasValue)
             {
                 debt = debt + report.PrimoLongtermLiabilitiesOtherThanProvisions;
                 debtCount = debtCount + 1L;
             }
 
-            var UltimoLongtermLiabilitiesOtherThanProvisions = report.UltimoLongtermLiabilitiesOtherThanProvisions;
-            if (UltimoLongtermLiabilitiesOtherThanProvisions.HasValue)
+            if (report.UltimoLongtermLiabilitiesOtherThanProvisions.HasValue)
             {
                 debt = debt + report.UltimoLongtermLiabilitiesOtherThanProvisions;
                 debtCount = debtCount + 1L;
             }
 
-            var UltimoShorttermLiabilitiesOtherThanProvisions = report.UltimoShorttermLiabilitiesOtherThanProvisions;
-            if (UltimoShorttermLiabilitiesOtherThanProvisions.HasValue)
+            if (report.UltimoShorttermLiabilitiesOtherThanProvisions.HasValue)
             {
                 debt = debt + report.UltimoShorttermLiabilitiesOtherThanProvisions;
                 debtCount = debtCount + 1L;
             }
 
 
-            var PrimoShorttermLiabilitiesOtherThanProvisions = report.PrimoShorttermLiabilitiesOtherThanProvisions;
-            if (PrimoShorttermLiabilitiesOtherThanProvisions.HasValue)
+            if (report.PrimoShorttermLiabilitiesOtherThanProvisions.HasValue)
             {
                 debt = debt + report.PrimoShorttermLiabilitiesOtherThanProvisions;
                 debtCount = debtCount + 1;

@@ -23,7 +23,7 @@ namespace SelleTra
             long revenueCounter = 0;
             long GrossProfitLossCounter = 0;
             long profitLossFromOrdActivCounter = 0;
-            long profitLossFromOrdActBeforeTax = 0;
+            long profitLossFromOrdActBeforeTaxCounter = 0;
             long profitLossCounter = 0;
             long IntAssetsCounter = 0;
             long PropPlantEquipCounter = 0;
@@ -211,11 +211,11 @@ namespace SelleTra
                 if (r.ProfitLossFromOrdinaryActivitiesBeforeTax != null)
                 {
                     datahubSummarySummed.ProfitLossFromOrdinaryActivitiesBeforeTax = datahubSummarySummed.ProfitLossFromOrdinaryActivitiesBeforeTax + r.ProfitLossFromOrdinaryActivitiesBeforeTax;
-                    if (profitLossFromOrdActBeforeTax == 0)
+                    if (profitLossFromOrdActBeforeTaxCounter == 0)
                     {
                         datahubSummarySummed.ProfitLossFromOrdinaryActivitiesBeforeTax = r.ProfitLossFromOrdinaryActivitiesBeforeTax;
                     }
-                    profitLossFromOrdActBeforeTax++;
+                    profitLossFromOrdActBeforeTaxCounter++;
                 }
                 if (r.ProfitLoss != null)
                 {
@@ -699,27 +699,27 @@ namespace SelleTra
             if (realDividendYieldGroupUltimoEquity == 0) realDividendYieldGroupUltimoEquity = null;
             if (grossProfitMarginGroupRevenue == 0) grossProfitMarginGroupRevenue = null;
             if (interestCoverageRatioGroupFinansCosts == 0) interestCoverageRatioGroupFinansCosts = null;
-            datahubSummarySummed.ReturnOnAssets = (decimal?)ReturnOnAssetsGroupProfitLossFromOrdActBeforeTax / (decimal?)ReturnOnAssetsGroupAssets; ;
-            datahubSummarySummed.ReturnOnOperatingActAssets = (decimal?)ReturnOnAssetsOperatingActGroupProfitLossFromOrdAct / (decimal?)ReturnOnAssetsOperatingActGroupAssets;
-            datahubSummarySummed.AssetTurnoverRatio = (decimal?)AssetTurnoverRatioGroupRevenue / (decimal?)AssetTurnoverRatioGroupAssets;
-            datahubSummarySummed.NetDebt = (decimal?)NetDebtGroupNetDebt / (decimal?)NetDebtGroupAssets;
-            datahubSummarySummed.SolidityRatio = (decimal?)SolidityRatioGroupUltimoEquity / (decimal?)SolidityRatioGroupAssets;
-            datahubSummarySummed.OperatingMargin = (decimal?)OperatingMarginGroupProfitLossFromOrdActBeforeTax / (decimal?)OperatingMarginGroupRevenue;
-            datahubSummarySummed.OperatingMarginOperatingAkt = (decimal?)OperatingMarginOperatingActGroupProfitLossFromOrdAct / (decimal?)OperatingMarginOperatingActGroupRevenue;
+            datahubSummarySummed.ReturnOnAssets = (decimal?)ReturnOnAssetsGroupProfitLossFromOrdActBeforeTax / ReturnOnAssetsGroupAssets;
+            datahubSummarySummed.ReturnOnOperatingActAssets = (decimal?)ReturnOnAssetsOperatingActGroupProfitLossFromOrdAct / ReturnOnAssetsOperatingActGroupAssets;
+            datahubSummarySummed.AssetTurnoverRatio = (decimal?)AssetTurnoverRatioGroupRevenue / AssetTurnoverRatioGroupAssets;
+            datahubSummarySummed.NetDebt = (decimal?)NetDebtGroupNetDebt / NetDebtGroupAssets;
+            datahubSummarySummed.SolidityRatio = (decimal?)SolidityRatioGroupUltimoEquity / SolidityRatioGroupAssets;
+            datahubSummarySummed.OperatingMargin = (decimal?)OperatingMarginGroupProfitLossFromOrdActBeforeTax / OperatingMarginGroupRevenue;
+            datahubSummarySummed.OperatingMarginOperatingAkt = (decimal?)OperatingMarginOperatingActGroupProfitLossFromOrdAct / OperatingMarginOperatingActGroupRevenue;
             // Halving the summed opening-plus-closing equity gives the group's average equity.
             // Example: opening 100 and closing 300 sum to 400, the average is 200, and a profit of
             // 50 yields 0.25.
             var equityDivideBy2 = (decimal?)ReturnOnEquityGroupPrimoEqUltimoEq / 2;
-            datahubSummarySummed.ReturnOnEquity = (decimal?)ReturnOnEquityGroupProfitLossFromOrdActBT / equityDivideBy2;
-            var equityDivideBy3 = (decimal?)ReturnOnEquityProfitLossGroupPrimoEqUltimoEq / 2;
-            datahubSummarySummed.ReturnOnEquityProfitLoss = (decimal?)ReturnOnEquityProfitLossGroupProfitLoss / equityDivideBy3;
-            datahubSummarySummed.LiquidityRatio2 = (decimal?)LiquidityRatio2GroupLongTermInvAndRec / (decimal?)LiquidityRatio2GroupUltimoShortTermLiabsOT;
-            datahubSummarySummed.DebtInterest = (decimal?)DebtInterestGroupFinansCost / (decimal?)DebtInterestGroupStillingNetDebtAvg;
-            datahubSummarySummed.LiquidityRatio1 = (decimal?)LiquidityRatio1GroupCashCashEquiv / (decimal?)LiquidityRatio1GroupShortTermLibsOt;
+            datahubSummarySummed.ReturnOnEquity = ReturnOnEquityGroupProfitLossFromOrdActBT / equityDivideBy2;
+            var profitLossEquityDivideBy2 = (decimal?)ReturnOnEquityProfitLossGroupPrimoEqUltimoEq / 2;
+            datahubSummarySummed.ReturnOnEquityProfitLoss = ReturnOnEquityProfitLossGroupProfitLoss / profitLossEquityDivideBy2;
+            datahubSummarySummed.LiquidityRatio2 = (decimal?)LiquidityRatio2GroupLongTermInvAndRec / LiquidityRatio2GroupUltimoShortTermLiabsOT;
+            datahubSummarySummed.DebtInterest = (decimal?)DebtInterestGroupFinansCost / DebtInterestGroupStillingNetDebtAvg;
+            datahubSummarySummed.LiquidityRatio1 = (decimal?)LiquidityRatio1GroupCashCashEquiv / LiquidityRatio1GroupShortTermLibsOt;
             // A plain difference in currency units rather than a ratio. It is null when no report
             // had both current assets and closing short-term liabilities.
-            datahubSummarySummed.WorkingCapital = (long?)workingCapitalGroupCurrentAssets - (long?)workingCapitalGroupCurrentLiabilitiesOt;
-            datahubSummarySummed.Gearing = (decimal?)gearingGroupStillingNetDebtAvg / (decimal?)gearingGroupUltimoEquity;
+            datahubSummarySummed.WorkingCapital = workingCapitalGroupCurrentAssets - workingCapitalGroupCurrentLiabilitiesOt;
+            datahubSummarySummed.Gearing = (decimal?)gearingGroupStillingNetDebtAvg / gearingGroupUltimoEquity;
             // Both operands are long?, so this is integer division and truncates. Example: revenue
             // 10000 over scaled receivables 800 gives 12. A null on either side makes the result
             // null.
@@ -731,15 +731,15 @@ namespace SelleTra
             // Counts every report in the list, including reports that contributed to no figure at
             // all.
             datahubSummarySummed.ReportsPrYear = reportList.Count;
-            datahubSummarySummed.EbitdaMargin = (decimal?)ebitdaMarginGroupProfitLossFromOrdAct / (decimal?)ebitdaMarginGroupRevenue;
-            datahubSummarySummed.DividendYield = (decimal?)dividendYieldGroupYield / (decimal?)dividendYieldGroupContributedCapital;
-            datahubSummarySummed.RealDividendYield = (decimal?)realDividendYieldGroupYield / (decimal?)realDividendYieldGroupUltimoEquity;
-            datahubSummarySummed.GrossProfitMargin = (decimal?)grossProfitMarginGroupgrossProfitLoss / (decimal?)grossProfitMarginGroupRevenue;
+            datahubSummarySummed.EbitdaMargin = (decimal?)ebitdaMarginGroupProfitLossFromOrdAct / ebitdaMarginGroupRevenue;
+            datahubSummarySummed.DividendYield = (decimal?)dividendYieldGroupYield / dividendYieldGroupContributedCapital;
+            datahubSummarySummed.RealDividendYield = (decimal?)realDividendYieldGroupYield / realDividendYieldGroupUltimoEquity;
+            datahubSummarySummed.GrossProfitMargin = (decimal?)grossProfitMarginGroupgrossProfitLoss / grossProfitMarginGroupRevenue;
             // The numerator adds revenue and financing income, so the coverage is measured against
             // that combined amount rather than against an operating result. Example: revenue 1000
             // plus income 50 over costs 70 = 15.
             var interestCoverageRatioGrpRevenueAndFinansInc = interestCoverageRatioGroupRevenue + interestCoverageRatioGroupFinansIncome;
-            datahubSummarySummed.InterestCoverageRatio = (decimal?)interestCoverageRatioGrpRevenueAndFinansInc / (decimal?)interestCoverageRatioGroupFinansCosts;
+            datahubSummarySummed.InterestCoverageRatio = (decimal?)interestCoverageRatioGrpRevenueAndFinansInc / interestCoverageRatioGroupFinansCosts;
             // The ratio counters are declared decimal and the others long, but all of them hold
             // whole counts. The int casts assume fewer than about two billion reports.
             datahubSummarySummed.FinancingCostsCount = (int)finCostsCounter;
@@ -752,7 +752,7 @@ namespace SelleTra
             datahubSummarySummed.RevenueCount = (int)revenueCounter;
             datahubSummarySummed.GrossProfitLossCount = (int)GrossProfitLossCounter;
             datahubSummarySummed.ProfitLossFromOrdinaryOperatingActivitiesCount = (int)profitLossFromOrdActivCounter;
-            datahubSummarySummed.ProfitLossFromOrdinaryActivitiesBeforeTaxCount = (int)profitLossFromOrdActBeforeTax;
+            datahubSummarySummed.ProfitLossFromOrdinaryActivitiesBeforeTaxCount = (int)profitLossFromOrdActBeforeTaxCounter;
             datahubSummarySummed.ProfitLossCount = (int)profitLossCounter;
             datahubSummarySummed.IntangibleAssetsCount = (int)IntAssetsCounter;
             datahubSummarySummed.PropertyPlantAndEquipmentCount = (int)PropPlantEquipCounter;
