@@ -134,7 +134,7 @@ namespace SelleTra
         /// <summary>
         /// Adds every parsed code from 9000 to 9999 to the selection list, up to the 141-item cap.
         /// </summary>
-        private void vaelgAlleButton_Click(object sender, EventArgs e)
+        private void nordjyllandButton_Click(object sender, EventArgs e)
         {
             foreach(var postNummer in PostnummercomboBox.Items)
             {
@@ -218,7 +218,7 @@ namespace SelleTra
         }
 
         // Syd og Vestjylland
-        private void sydOfVestButton_Click(object sender, EventArgs e)
+        private void sydOgVestButton_Click(object sender, EventArgs e)
         {
             // Accepts codes 6000 to 6999.
             foreach (var postNummer in PostnummercomboBox.Items)
@@ -298,7 +298,7 @@ namespace SelleTra
         }
 
         //Alle postnr i København
-        private void Koebenhavnutton_Click(object sender, EventArgs e)
+        private void KoebenhavnButton_Click(object sender, EventArgs e)
         {
             // Accepts codes 2000 to 2999.
             foreach (var postNummer in PostnummercomboBox.Items)

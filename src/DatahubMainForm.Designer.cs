@@ -44,13 +44,13 @@ namespace SelleTra
             this.kbh1400_1600Button = new System.Windows.Forms.Button();
             this.Kbh1600_1800Button = new System.Windows.Forms.Button();
             this.FrederiksbergCButton = new System.Windows.Forms.Button();
-            this.Koebenhavnutton = new System.Windows.Forms.Button();
+            this.KoebenhavnButton = new System.Windows.Forms.Button();
             this.JyllandLabel = new System.Windows.Forms.Label();
             this.NordsjaellBornholmButton = new System.Windows.Forms.Button();
             this.GroenlandButton = new System.Windows.Forms.Button();
             this.SjaellandSydButton = new System.Windows.Forms.Button();
             this.FynButton = new System.Windows.Forms.Button();
-            this.sydOfVestButton = new System.Windows.Forms.Button();
+            this.sydOgVestButton = new System.Windows.Forms.Button();
             this.midtNordVestButton = new System.Windows.Forms.Button();
             this.oestJyllandButton = new System.Windows.Forms.Button();
             this.nordjyllandButton = new System.Windows.Forms.Button();
@@ -112,13 +112,13 @@ namespace SelleTra
             this.postnummerGroupBox.Controls.Add(this.kbh1400_1600Button);
             this.postnummerGroupBox.Controls.Add(this.Kbh1600_1800Button);
             this.postnummerGroupBox.Controls.Add(this.FrederiksbergCButton);
-            this.postnummerGroupBox.Controls.Add(this.Koebenhavnutton);
+            this.postnummerGroupBox.Controls.Add(this.KoebenhavnButton);
             this.postnummerGroupBox.Controls.Add(this.JyllandLabel);
             this.postnummerGroupBox.Controls.Add(this.NordsjaellBornholmButton);
             this.postnummerGroupBox.Controls.Add(this.GroenlandButton);
             this.postnummerGroupBox.Controls.Add(this.SjaellandSydButton);
             this.postnummerGroupBox.Controls.Add(this.FynButton);
-            this.postnummerGroupBox.Controls.Add(this.sydOfVestButton);
+            this.postnummerGroupBox.Controls.Add(this.sydOgVestButton);
             this.postnummerGroupBox.Controls.Add(this.midtNordVestButton);
             this.postnummerGroupBox.Controls.Add(this.oestJyllandButton);
             this.postnummerGroupBox.Controls.Add(this.nordjyllandButton);
@@ -377,13 +377,13 @@ namespace SelleTra
             this.FrederiksbergCButton.Text = "Frederiksberg C (1800-1999)";
             this.FrederiksbergCButton.Click += new System.EventHandler(this.FrederiksbergCButton_Click);
             // 
-            // Koebenhavnutton
+            // KoebenhavnButton
             // 
-            this.Koebenhavnutton.Location = new System.Drawing.Point(300, 196);
-            this.Koebenhavnutton.Name = "Koebenhavnutton";
-            this.Koebenhavnutton.Size = new System.Drawing.Size(320, 26);
-            this.Koebenhavnutton.Text = "København (2000-2999)";
-            this.Koebenhavnutton.Click += new System.EventHandler(this.Koebenhavnutton_Click);
+            this.KoebenhavnButton.Location = new System.Drawing.Point(300, 196);
+            this.KoebenhavnButton.Name = "KoebenhavnButton";
+            this.KoebenhavnButton.Size = new System.Drawing.Size(320, 26);
+            this.KoebenhavnButton.Text = "København (2000-2999)";
+            this.KoebenhavnButton.Click += new System.EventHandler(this.KoebenhavnButton_Click);
             // 
             // JyllandLabel
             // 
@@ -424,13 +424,13 @@ namespace SelleTra
             this.FynButton.Text = "Fyn (5000-5999)";
             this.FynButton.Click += new System.EventHandler(this.FynButton_Click);
             // 
-            // sydOfVestButton
+            // sydOgVestButton
             // 
-            this.sydOfVestButton.Location = new System.Drawing.Point(300, 362);
-            this.sydOfVestButton.Name = "sydOfVestButton";
-            this.sydOfVestButton.Size = new System.Drawing.Size(320, 24);
-            this.sydOfVestButton.Text = "Syd- og Vestjylland (6000-6999)";
-            this.sydOfVestButton.Click += new System.EventHandler(this.sydOfVestButton_Click);
+            this.sydOgVestButton.Location = new System.Drawing.Point(300, 362);
+            this.sydOgVestButton.Name = "sydOgVestButton";
+            this.sydOgVestButton.Size = new System.Drawing.Size(320, 24);
+            this.sydOgVestButton.Text = "Syd- og Vestjylland (6000-6999)";
+            this.sydOgVestButton.Click += new System.EventHandler(this.sydOgVestButton_Click);
             // 
             // midtNordVestButton
             // 
@@ -454,7 +454,7 @@ namespace SelleTra
             this.nordjyllandButton.Name = "nordjyllandButton";
             this.nordjyllandButton.Size = new System.Drawing.Size(320, 24);
             this.nordjyllandButton.Text = "Nordjylland (9000-9999)";
-            this.nordjyllandButton.Click += new System.EventHandler(this.vaelgAlleButton_Click);
+            this.nordjyllandButton.Click += new System.EventHandler(this.nordjyllandButton_Click);
             // 
             // FraPostnummerLabel
             // 

@@ -1038,14 +1038,12 @@ namespace SelleTra
 
                 // The finished text is written in one call, so the file either gets the whole
                 // content or the write fails and is reported below.
-                string _agiLimitCsv = _stamheader;
-
                 try
                 {
                     // Encoding.Default is the ANSI code page of the machine, which matches the
                     // "#FORMAT ANSI" header. WriteAllText creates the file or overwrites any
                     // existing one with the same name.
-                    File.WriteAllText(Vars.OutputDirectory + Vars.UserName + "_" + Company.Year + "_" + Vars.Pn + ".sta", _agiLimitCsv, Encoding.Default);
+                    File.WriteAllText(Vars.OutputDirectory + Vars.UserName + "_" + Company.Year + "_" + Vars.Pn + ".sta", _stamheader, Encoding.Default);
                     return true;
                 }
                 catch (Exception)

@@ -68,7 +68,7 @@ namespace SelleTra
                 // 2050 is never used.
                 if (_localDate.Year != 0)
                 {
-                    sEndYear = Convert.ToInt32(_localDate.Year);
+                    sEndYear = _localDate.Year;
                 }
 
                 for (int i = sBeginYear; i <= sEndYear; i++)
@@ -120,10 +120,10 @@ namespace SelleTra
         private Button fjernAlleButton;
         private Button oestJyllandButton;
         private Button midtNordVestButton;
-        private Button sydOfVestButton;
+        private Button sydOgVestButton;
         private Button FynButton;
         private Button SjaellandSydButton;
-        private Button Koebenhavnutton;
+        private Button KoebenhavnButton;
         private Button GroenlandButton;
         private Button FrederiksbergCButton;
         private Button Kbh800_1200Button;
